@@ -1,6 +1,6 @@
 // The gameplay scenes (Sniper1-5, Assault1-5, GamePlay) and the Samples scene, built in code in
 // place of the engine's scene files: the player rig, the car, the HUD and dialogs every level shares,
-// then each level's actors. The player stands at the origin; the car waits at (0, 0, -20).
+// then each level's actors. The player stands at the origin; the car waits at (-25, 0, -5), out of the soldiers' line.
 using UnityEngine;
 using UnityEngine.UI;
 using static Build;
@@ -148,6 +148,7 @@ public static class LevelScenes
 		gc.soundAS = Audio ("ButtonSound", controller);
 		gc.musicAS = Audio ("Music", controller);
 		gc.musicAS.clip = Sound ("LevelTheme");
+		gc.musicAS.loop = true;
 		gc.musicAS.Play ();
 		prefabs = Obj ("Prefabs", null, false);
 		muzzle = Obj ("MuzzleFlash", prefabs);
@@ -167,11 +168,11 @@ public static class LevelScenes
 		Obj ("PlayerPosition", player, true, "PlayerPosition");
 		gc.gang = Obj ("Gang");
 
-		GameObject car = Obj ("Car", null, true, "Car").At (0, 0, -20);
+		GameObject car = Obj ("Car", null, true, "Car").At (-25, 0, -5);
 		car.Add<Rigidbody> (r => r.isKinematic = true);
 		car.Add<Collider> (c => { c.isTrigger = true; c.radius = 4; });
 		car.Add<CarHealth> (h => h.blast = Obj ("Blast", prefabs));
-		Obj ("PlayerRespawnPosition", car).At (4, 0, -20);
+		Obj ("PlayerRespawnPosition", car).At (-21, 0, -5);
 		GameObject miniMap = Obj ("MiniMapCircle");
 		miniMap.Add<bl_MiniMap> (m => m.m_Target = player);
 		miniMap.Add<bl_MMCompass> (m => m.Target = player.transform);

@@ -28,6 +28,7 @@ public static class MenuScene
 		AudioSource soundAS = Audio ("ButtonSound", canvas);
 		AudioSource musicAS = Audio ("MenuMusic", canvas);
 		musicAS.clip = Sound ("MenuTheme");
+		musicAS.loop = true;
 		menu.buttonSound = mission.buttonSound = levels.buttonSound = setting.buttonSound = sound.buttonSound = language.buttonSound = localize.buttonSound = click;
 		menu.soundAS = mission.soundAS = levels.soundAS = setting.soundAS = sound.soundAS = language.soundAS = localize.soundAS = soundAS;
 		sound.musicAS = musicAS;

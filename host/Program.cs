@@ -70,12 +70,13 @@ public static class Game
 			break;
 		case "load":
 			if (!Engine.sceneNames.Contains (rest)) return "no scene " + rest;
-			Match m = Regex.Match (rest, "^(Sniper|Assault)([1-5])$");
+			Match m = Regex.Match (rest, "^(Sniper|Assault|GamePlay)([1-5]?)$");
 			if (m.Success) {
 				// As the level selection would: the mode and the level number of that scene.
-				MenuScript.selectedScene = m.Groups [1].Value.ToLower ();
+				// (GamePlay is the assault shop's Play: assault at the level last chosen.)
+				MenuScript.selectedScene = m.Groups [1].Value == "Sniper" ? "sniper" : "assault";
 				MenuScript.isStoryMode = false;
-				Constants.Level = int.Parse (m.Groups [2].Value);
+				if (m.Groups [2].Value != "") Constants.Level = int.Parse (m.Groups [2].Value);
 			}
 			Engine.LoadScene (rest);
 			break;
@@ -93,7 +94,10 @@ public static class Game
 		default:
 			return "unknown command: " + verb;
 		}
+		// A scene that loads in this frame gets its Start before the next command, as on screen.
+		int loads = Engine.loadCount;
 		Engine.Step ();
+		if (Engine.loadCount != loads) Engine.Step ();
 		return null;
 	}
 
@@ -133,8 +137,10 @@ public static class Game
 		if (animator != null) d.AddRange (animator.bools.Select (b => b.Key + "=" + b.Value));
 		foreach (AudioSource audio in g.GetComponents<AudioSource> ().Where (a => a.isPlaying))
 			d.Add (string.Format (CultureInfo.InvariantCulture, "audio {0} playing, volume {1:0.##}", audio.clip == null ? "" : audio.clip.name, audio.volume));
-		if (g.transform.position.sqrMagnitude > 0) d.Add ("at " + g.transform.position);
-		if (g.transform.rotation.w < 0.99999f) d.Add ("rotation " + g.transform.eulerAngles);
+		if (g.transform.parent == null || g.GetComponent<Collider> () != null || g.GetComponent<SliderMenu> () != null) {
+			if (g.transform.position.sqrMagnitude > 0) d.Add ("at " + g.transform.position);
+			if (g.transform.rotation.w < 0.99999f) d.Add ("rotation " + g.transform.eulerAngles);
+		}
 		Renderer renderer = g.GetComponent<Renderer> ();
 		if (renderer != null && renderer.sharedMaterial != null) d.AddRange (renderer.sharedMaterial.vectors.Select (v => v.Key + " " + v.Value));
 		return d.Count == 0 ? "" : "  " + string.Join ("  ", d);

@@ -14,6 +14,7 @@ namespace UnityEngine
 		public const float step = 0.02f;
 		public static double time;
 		public static long frame;
+		public static int loadCount;
 		public static bool quit;
 		public static string sceneName;
 		public static List<string> sceneNames = new List<string> ();
@@ -75,6 +76,7 @@ namespace UnityEngine
 		{
 			if (!builders.ContainsKey (name)) throw new ArgumentException ("no scene " + name);
 			Clear ();
+			loadCount++;
 			sceneName = name;
 			building = true;
 			try { builders [name] (); } finally { building = false; }

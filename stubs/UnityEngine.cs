@@ -480,6 +480,7 @@ namespace UnityEngine
 
 	public class AudioClip : Object
 	{
+		public float length = 1;
 		public AudioClip (string name) { this.name = name; }
 	}
 
@@ -487,10 +488,14 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public float volume = 1;
-		public bool isPlaying { get; private set; }
+		public bool loop;
+		bool playing;
+		double started;
+		// A clip that does not loop plays for its length.
+		public bool isPlaying { get { return playing && (loop || clip == null || Engine.time - started < clip.length); } }
 		internal AudioClip lastOneShot;
-		public void Play () { isPlaying = true; }
-		public void Stop () { isPlaying = false; }
+		public void Play () { playing = true; started = Engine.time; }
+		public void Stop () { playing = false; }
 		public void PlayOneShot (AudioClip clip) { lastOneShot = clip; }
 	}
 
