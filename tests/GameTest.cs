@@ -12,12 +12,19 @@ using Xunit;
 /// </summary>
 public abstract class GameTest
 {
+	protected readonly StringWriter output = new StringWriter ();
+
+	// The game's statics as the program starts, put back before each case.
+	static readonly System.Collections.Generic.Dictionary<System.Reflection.FieldInfo, object> firstValues =
+		new[] { typeof (Constants), typeof (MenuScript) }.SelectMany (t => t.GetFields (System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public))
+		.ToDictionary (f => f, f => f.GetValue (null));
+
 	protected GameTest ()
 	{
+		System.Console.SetOut (output);
 		PlayerPrefs.path = Path.Combine (Path.GetTempPath (), "game-tests-prefs.txt");
 		File.Delete (PlayerPrefs.path);
-		typeof (Constants).TypeInitializer.Invoke (null, null);
-		typeof (MenuScript).TypeInitializer.Invoke (null, null);
+		foreach (var first in firstValues) first.Key.SetValue (null, first.Value);
 		Game.Launch ();
 	}
 
@@ -30,9 +37,16 @@ public abstract class GameTest
 	protected static string TextOf (string name) { return Find (name).GetComponent<Text> ().text; }
 	protected static int Pref (string key) { return PlayerPrefs.GetInt (key); }
 
-	protected static AnimationState Last (string name)
+	/// <summary>The clip an object last played and its speed, e.g. "GenericAnimLeft -1".</summary>
+	protected static string Anim (string name)
 	{
-		return Engine.All ().First (g => g.name == name).GetComponent<Animation> ().last;
+		AnimationState last = Engine.All ().First (g => g.name == name).GetComponent<Animation> ().last;
+		return last == null ? "none" : last.name + " " + last.speed;
+	}
+
+	protected static T Get<T> (string name) where T : class
+	{
+		return Engine.All ().First (g => g.name == name).GetComponent<T> ();
 	}
 
 	/// <summary>Loads a level as the level selection does, and runs until its objective is read.</summary>
