@@ -109,7 +109,7 @@ public static class Game
 		text.AppendLine ();
 		foreach (GameObject g in Engine.Active ()) {
 			string details = Details (g);
-			if (details.Length > 0) text.AppendLine (Path (g) + details);
+			if (details.Length > 0 || g.transform.parent == null) text.AppendLine (Path (g) + details);
 		}
 		foreach (string item in Engine.gui) text.AppendLine ("gui " + item);
 		return text.ToString ().TrimEnd ();

@@ -34,7 +34,7 @@ public abstract class GameTest
 	}
 
 	protected static GameObject Find (string name) { return GameObject.Find (name); }
-	protected static string TextOf (string name) { return Find (name).GetComponent<Text> ().text; }
+	protected static string TextOf (string name) { return Get<Text> (name).text; }
 	protected static int Pref (string key) { return PlayerPrefs.GetInt (key); }
 
 	/// <summary>The clip an object last played and its speed, e.g. "GenericAnimLeft -1".</summary>
