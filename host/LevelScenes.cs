@@ -261,7 +261,7 @@ public static class LevelScenes
 		GameObject enemy = Obj ("Patrol" + number).At (at.x, at.y, at.z);
 		GameObject firePosition = Obj ("FirePosition", enemy).At (at.x, 1, at.z + 0.5f);
 		enemy.Add<Animation> ();
-		AudioSource audio = enemy.Add<AudioSource> ();
+		AudioSource audio = enemy.Add<AudioSource> (a => a.clip = Sound ("Shot"));
 		enemy.Add<hoMove> (h => {
 			h.walkAnim = Clip ("Rifle_Walk");
 			h.idleAnim = h.FiringAnim = Clip ("Rifle_Aim");
