@@ -54,7 +54,7 @@ public static class LevelScenes
 		}
 		if (level == 5) {
 			for (int i = 0; i < 10; i++)
-				Patrol (i + 1, new Vector3 (-45 + 10 * i, 0, 160), new Vector3 (-45 + 10 * i, 0, 40), new Vector3 (-45 + 10 * i, 0, 30));
+				Patrol (i + 1, new Vector3 (-45 + 10 * i, 0, 300), new Vector3 (-45 + 10 * i, 0, 40), new Vector3 (-45 + 10 * i, 0, 30));
 			Soldiers (new Vector3 (10, 0, 20));
 			CarTarget ("CarTarget", new Vector3 (0, 0, 150));
 		}

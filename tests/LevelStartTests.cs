@@ -38,4 +38,26 @@ public class LevelStartTests : GameTest
 		Assert.Null (Find ("Camera2"));
 		Assert.Empty (Engine.exceptions);
 	}
+
+	[Theory]
+	[InlineData ("Sniper1")]
+	[InlineData ("Sniper2")]
+	[InlineData ("Sniper3")]
+	[InlineData ("Sniper4")]
+	[InlineData ("Sniper5")]
+	[InlineData ("Assault1")]
+	[InlineData ("Assault2")]
+	[InlineData ("Assault3")]
+	[InlineData ("Assault4")]
+	[InlineData ("Assault5")]
+	[InlineData ("GamePlay")]
+	[InlineData ("Samples")]
+	public void EverySceneRunsWithoutAnException (string scene)
+	{
+		Do ("load " + scene, "wait 15");
+		Game.Do ("click Fire");
+		Do ("wait 15");
+		Assert.Equal (scene, Engine.sceneName);
+		Assert.Empty (Engine.exceptions);
+	}
 }
