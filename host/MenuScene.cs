@@ -72,27 +72,16 @@ public static class MenuScene
 		GameObject sniperBg = Panel ("SniperSelectionBg", canvas);
 		SniperSelection sniperShop = sniperBg.Add<SniperSelection> ();
 		GameObject sniperStrip = Obj ("SniperStrip", sniperBg);
-		SliderMenu sniperSlider = sniperStrip.Add<SliderMenu> ();
+		sniperStrip.Add<SliderMenu> ();
 		sniperShop.buyTextPopup = Popup ("Sniper", sniperBg, out sniperShop.cashText, out sniperShop.goldText, out sniperShop.gemsText,
 			sniperShop.BuySniperGun, sniperShop.ClosePressed);
-		sniperShop.snipersButtons = new GameObject[5];
-		sniperShop.selectionText = new Text[5];
-		sniperSlider.gunsName = new Text[5];
-		for (int i = 0; i < 5; i++) {
-			int index = i;
-			string gun = snipers [i];
-			GameObject item = sniperShop.snipersButtons [i] = Obj ("Item" + gun, sniperStrip);
-			int cash = sniperPrices [i, 0], gold = sniperPrices [i, 1], gems = sniperPrices [i, 2];
-			Btn ("Buy" + gun, Obj ("Locked", item), b => {
+		sniperShop.snipersButtons = Items (sniperStrip, snipers, sniperPrices, 0, out sniperShop.selectionText, sniperShop.SelectSniper,
+			(gun, cash, gold, gems) => {
 				sniperShop.BuySniper (gun);
 				sniperShop.buyWeaponsCash (cash);
 				sniperShop.buyWeaponsGold (gold);
 				sniperShop.buyWeaponsGems (gems);
 			});
-			sniperShop.selectionText [i] = Label ("Label", Btn ("Select" + gun, item, b => sniperShop.SelectSniper (index)).gameObject, "SELECT");
-			Obj ("Owned", item);
-			sniperSlider.gunsName [i] = Label ("Name", item, gun);
-		}
 		Btn ("StoryNext", sniperBg, b => menu.NextButtonForStoryMode (), false, "next");
 		Btn ("SniperNext", sniperBg, b => levels.NextButtonWeaponSelectionPressed ());
 		menu.sniperSelectionBg = mission.sniperSelectionBg = levels.sniperSelectionBg = sniperBg;
@@ -101,27 +90,16 @@ public static class MenuScene
 		GameObject assaultBg = Panel ("AssaultSelectionBg", canvas, false);
 		AssaultSelection assaultShop = assaultBg.Add<AssaultSelection> ();
 		GameObject assaultStrip = Obj ("AssaultStrip", assaultBg);
-		SliderMenu assaultSlider = assaultStrip.Add<SliderMenu> ();
+		assaultStrip.Add<SliderMenu> ();
 		assaultShop.buyTextPopup = Popup ("Assault", assaultBg, out assaultShop.cashText, out assaultShop.goldText, out assaultShop.gemsText,
 			assaultShop.BuySniperGun, assaultShop.ClosePressed);
-		assaultShop.assaultButtons = new GameObject[5];
-		assaultShop.selectionText = new Text[5];
-		assaultSlider.gunsName = new Text[5];
-		for (int i = 0; i < 5; i++) {
-			int id = i + 5;
-			string gun = rifles [i];
-			GameObject item = assaultShop.assaultButtons [i] = Obj ("Item" + gun, assaultStrip);
-			int cash = riflePrices [i, 0], gold = riflePrices [i, 1], gems = riflePrices [i, 2];
-			Btn ("Buy" + gun, Obj ("Locked", item), b => {
+		assaultShop.assaultButtons = Items (assaultStrip, rifles, riflePrices, 5, out assaultShop.selectionText, assaultShop.SelectSniper,
+			(gun, cash, gold, gems) => {
 				assaultShop.BuySniper (gun);
 				assaultShop.buyWeaponsCash (cash);
 				assaultShop.buyWeaponsGold (gold);
 				assaultShop.buyWeaponsGems (gems);
 			});
-			assaultShop.selectionText [i] = Label ("Label", Btn ("Select" + gun, item, b => assaultShop.SelectSniper (id)).gameObject, "SELECT");
-			Obj ("Owned", item);
-			assaultSlider.gunsName [i] = Label ("Name", item, gun);
-		}
 		Btn ("AssaultNext", assaultBg, b => levels.NextButtonWeaponSelectionPressed ());
 		Btn ("AssaultPlay", assaultBg, b => assaultShop.Play ());
 		menu.assaultSelectionBg = mission.assaultSelectionBg = levels.assaultSelectionBg = assaultBg;
@@ -210,6 +188,27 @@ public static class MenuScene
 			Btn ("Gems" + gems, gameStore.goldStore, b => gameStore.buyGold (gems));
 		menu.consumeableStoreBgBackButton = levels.storeBgBackButton =
 			Btn ("ConsumeableStoreBackButton", canvas, b => menu.ConsumeableStoreBackButtonPress (), true).gameObject;
+	}
+
+	/// <summary>The weapons on a strip: each item's child 0 holds its buy button (locked), child 1 its
+	/// select button, child 2 shows it owned; the strip's labels are the weapon names.</summary>
+	static GameObject[] Items (GameObject strip, string[] guns, int[,] prices, int firstId, out Text[] selectionText,
+		System.Action<int> select, System.Action<string, int, int, int> buy)
+	{
+		GameObject[] items = new GameObject[guns.Length];
+		selectionText = new Text[guns.Length];
+		SliderMenu slider = strip.GetComponent<SliderMenu> ();
+		slider.gunsName = new Text[guns.Length];
+		for (int i = 0; i < guns.Length; i++) {
+			int id = firstId + i, cash = prices [i, 0], gold = prices [i, 1], gems = prices [i, 2];
+			string gun = guns [i];
+			GameObject item = items [i] = Obj ("Item" + gun, strip);
+			Btn ("Buy" + gun, Obj ("Locked", item), b => buy (gun, cash, gold, gems));
+			selectionText [i] = Label ("Label", Btn ("Select" + gun, item, b => select (id)).gameObject, "SELECT");
+			Obj ("Owned", item);
+			slider.gunsName [i] = Label ("Name", item, gun);
+		}
+		return items;
 	}
 
 	static GameObject Popup (string prefix, GameObject parent, out Text cash, out Text gold, out Text gems, System.Action<string> buy, System.Action close)

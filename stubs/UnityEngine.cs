@@ -106,7 +106,6 @@ namespace UnityEngine
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 		public T GetComponent<T> () where T : class { return gameObject.GetComponent<T> (); }
-		public T GetComponentInChildren<T> () where T : class { return gameObject.GetComponentInChildren<T> (); }
 		public T[] GetComponentsInChildren<T> () where T : class { return gameObject.GetComponentsInChildren<T> (); }
 		public Component[] GetComponentsInChildren (Type type) { return gameObject.GetComponentsInChildren<Component> ().Where (type.IsInstanceOfType).ToArray (); }
 		public T GetComponentInParent<T> () where T : class { return gameObject.GetComponentInParent<T> (); }
@@ -141,14 +140,13 @@ namespace UnityEngine
 		internal long resumeFrame;
 	}
 
-	public class YieldInstruction { }
-	public class WaitForSeconds : YieldInstruction
+	public class WaitForSeconds
 	{
 		internal float seconds;
 		public WaitForSeconds (float seconds) { this.seconds = seconds; }
 	}
 
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		Transform parentTransform;
 		internal List<Transform> children = new List<Transform> ();
@@ -194,7 +192,6 @@ namespace UnityEngine
 			if (dir.sqrMagnitude > 1e-10f) rotation = Quaternion.LookRotation (dir);
 		}
 		public Vector3 TransformDirection (Vector3 direction) { return rotation * direction; }
-		public IEnumerator GetEnumerator () { return children.ToList ().GetEnumerator (); }
 	}
 
 	public struct Vector3
@@ -405,7 +402,6 @@ namespace UnityEngine
 		public static float GetFloat (string key) { object v; return Values ().TryGetValue (key, out v) && v is float ? (float)v : 0; }
 		public static void SetInt (string key, int value) { Values () [key] = value; }
 		public static void SetFloat (string key, float value) { Values () [key] = value; }
-		public static void DeleteAll () { Values ().Clear (); }
 		public static void Save ()
 		{
 			File.WriteAllLines (path, Values ().Select (kv => kv.Key + "\t" + (kv.Value is float ? "f" : "i") + "\t" + Convert.ToString (kv.Value, CultureInfo.InvariantCulture)));
