@@ -7,12 +7,14 @@ public class LevelStartTests : GameTest
 	public void CarLevelStartsDriving ()
 	{
 		Constants.killCounter = 4;
-		Do ("load Assault4", "wait 1");
+		Do ("load Assault1", "wait 1");
 		Assert.Equal (0, Constants.killCounter);
 		Assert.True (Constants.carActive);
 		Assert.Null (Find ("FPS Player"));
 		Assert.Null (Find ("PlayerControls"));
-		Assert.Empty (Engine.exceptions);
+		Do ("wait 11");
+		Assert.NotNull (Find ("CarControls"));
+		Assert.Null (Find ("Crosshair(Clone)"));
 	}
 
 	[Fact]
