@@ -540,11 +540,11 @@ namespace UnityEngine
 			foreach (Collider c in Colliders (layerMask)) {
 				Vector3 toCentre = c.transform.position - origin;
 				float reach = radius + c.radius;
-				if (toCentre.magnitude < reach) continue;
+				if (toCentre.magnitude < c.radius) continue;
 				float along = Vector3.Dot (toCentre, dir);
 				float miss2 = toCentre.sqrMagnitude - along * along;
 				if (along <= 0 || miss2 > reach * reach) continue;
-				float d = along - (float)Math.Sqrt (reach * reach - miss2);
+				float d = Math.Max (0, along - (float)Math.Sqrt (reach * reach - miss2));
 				if (d <= maxDistance && d < best) {
 					best = d;
 					hitInfo = new RaycastHit { collider = c, distance = d, point = origin + dir * d };
