@@ -76,12 +76,7 @@ public static class MenuScene
 		sniperShop.buyTextPopup = Popup ("Sniper", sniperBg, out sniperShop.cashText, out sniperShop.goldText, out sniperShop.gemsText,
 			sniperShop.BuySniperGun, sniperShop.ClosePressed);
 		sniperShop.snipersButtons = Items (sniperStrip, snipers, sniperPrices, 0, out sniperShop.selectionText, sniperShop.SelectSniper,
-			(gun, cash, gold, gems) => {
-				sniperShop.BuySniper (gun);
-				sniperShop.buyWeaponsCash (cash);
-				sniperShop.buyWeaponsGold (gold);
-				sniperShop.buyWeaponsGems (gems);
-			});
+			sniperShop.BuySniper, sniperShop.buyWeaponsCash, sniperShop.buyWeaponsGold, sniperShop.buyWeaponsGems);
 		Btn ("StoryNext", sniperBg, b => menu.NextButtonForStoryMode (), false, "next");
 		Btn ("SniperNext", sniperBg, b => levels.NextButtonWeaponSelectionPressed ());
 		menu.sniperSelectionBg = mission.sniperSelectionBg = levels.sniperSelectionBg = sniperBg;
@@ -94,12 +89,7 @@ public static class MenuScene
 		assaultShop.buyTextPopup = Popup ("Assault", assaultBg, out assaultShop.cashText, out assaultShop.goldText, out assaultShop.gemsText,
 			assaultShop.BuySniperGun, assaultShop.ClosePressed);
 		assaultShop.assaultButtons = Items (assaultStrip, rifles, riflePrices, 5, out assaultShop.selectionText, assaultShop.SelectSniper,
-			(gun, cash, gold, gems) => {
-				assaultShop.BuySniper (gun);
-				assaultShop.buyWeaponsCash (cash);
-				assaultShop.buyWeaponsGold (gold);
-				assaultShop.buyWeaponsGems (gems);
-			});
+			assaultShop.BuySniper, assaultShop.buyWeaponsCash, assaultShop.buyWeaponsGold, assaultShop.buyWeaponsGems);
 		Btn ("AssaultNext", assaultBg, b => levels.NextButtonWeaponSelectionPressed ());
 		Btn ("AssaultPlay", assaultBg, b => assaultShop.Play ());
 		menu.assaultSelectionBg = mission.assaultSelectionBg = levels.assaultSelectionBg = assaultBg;
@@ -193,7 +183,7 @@ public static class MenuScene
 	/// <summary>The weapons on a strip: each item's child 0 holds its buy button (locked), child 1 its
 	/// select button, child 2 shows it owned; the strip's labels are the weapon names.</summary>
 	static GameObject[] Items (GameObject strip, string[] guns, int[,] prices, int firstId, out Text[] selectionText,
-		System.Action<int> select, System.Action<string, int, int, int> buy)
+		System.Action<int> select, System.Action<string> buy, System.Action<int> cashPrice, System.Action<int> goldPrice, System.Action<int> gemsPrice)
 	{
 		GameObject[] items = new GameObject[guns.Length];
 		selectionText = new Text[guns.Length];
@@ -203,7 +193,7 @@ public static class MenuScene
 			int id = firstId + i, cash = prices [i, 0], gold = prices [i, 1], gems = prices [i, 2];
 			string gun = guns [i];
 			GameObject item = items [i] = Obj ("Item" + gun, strip);
-			Btn ("Buy" + gun, Obj ("Locked", item), b => buy (gun, cash, gold, gems));
+			Btn ("Buy" + gun, Obj ("Locked", item), b => { buy (gun); cashPrice (cash); goldPrice (gold); gemsPrice (gems); });
 			selectionText [i] = Label ("Label", Btn ("Select" + gun, item, b => select (id)).gameObject, "SELECT");
 			Obj ("Owned", item);
 			slider.gunsName [i] = Label ("Name", item, gun);
