@@ -13,7 +13,7 @@ namespace UnityEngine
 	{
 		public const float step = 0.02f;
 		public static double time;
-		public static long frame;
+		static long frame;
 		public static int loadCount;
 		public static bool quit;
 		public static string sceneName;

@@ -108,7 +108,6 @@ namespace UnityEngine
 		public T GetComponent<T> () where T : class { return gameObject.GetComponent<T> (); }
 		public T[] GetComponentsInChildren<T> () where T : class { return gameObject.GetComponentsInChildren<T> (); }
 		public Component[] GetComponentsInChildren (Type type) { return gameObject.GetComponentsInChildren<Component> ().Where (type.IsInstanceOfType).ToArray (); }
-		public T GetComponentInParent<T> () where T : class { return gameObject.GetComponentInParent<T> (); }
 	}
 
 	public class Behaviour : Component
