@@ -35,9 +35,10 @@ public class BuyWeapons : MonoBehaviour
 			soundAS.clip = buttonSound;
 			soundAS.Play ();
 		}
+		// Here the row is the text's direct parent; it is shown first and hidden again when the
+		// price is zero.
+		cashText.gameObject.transform.parent.transform.gameObject.SetActive (true);
 		if (cash == 0) {
-			// Here the hidden row is the text's direct parent, and it is never made active again
-			// by this class, so a zero price hides it until something else reactivates it.
 			cashText.gameObject.transform.parent.transform.gameObject.SetActive (false);
 
 		}
@@ -56,6 +57,7 @@ public class BuyWeapons : MonoBehaviour
 			soundAS.clip = buttonSound;
 			soundAS.Play ();
 		}
+		goldText.gameObject.transform.parent.transform.gameObject.SetActive (true);
 		if (gold == 0) {
 			goldText.gameObject.transform.parent.transform.gameObject.SetActive (false);
 		}
@@ -70,6 +72,7 @@ public class BuyWeapons : MonoBehaviour
 			soundAS.clip = buttonSound;
 			soundAS.Play ();
 		}
+		gemsText.gameObject.transform.parent.transform.gameObject.SetActive (true);
 		if (gems == 0) {
 			gemsText.gameObject.transform.parent.transform.gameObject.SetActive (false);
 		}

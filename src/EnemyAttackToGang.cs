@@ -103,7 +103,7 @@ public class EnemyAttackToGang : MonoBehaviour {
 	public void Attack(RaycastHit enemyHit)
 	{
 		
-		if(!Constants.gamePause && !Constants.gameFail && !itSelfKill)
+		if(!Constants.gamePause && !Constants.gameFail && !itSelfKill && !GetComponent<EnemyAi>().enemyKill)
 		{
 			if(!transform.GetComponent<Animation>().IsPlaying(DeathAnim.name))
 			{

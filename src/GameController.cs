@@ -232,6 +232,7 @@ public class GameController : MonoBehaviour {
         {
             Time.timeScale = 1;
             pauseDialogue.SetActive(false);
+            Constants.gamePause = false;
         }
         if (btn.name == "Home")
         {

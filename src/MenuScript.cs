@@ -822,11 +822,14 @@ public class MenuScript : MonoBehaviour
 
         // Story-mode return from the assault screen: the assault panel slides back out the way it
         // came, the mission selection panel slides back in, and isStoryMode is cleared so Update
-        // hides the story "next" buttons again.
+        // hides the story "next" buttons again. Both strips go back to their first gun, and
+        // selectedScene records mission selection as the screen now showing.
         if (selectedScene == "assault" && MenuScript.isStoryMode == true && storeOpen == false)
         {
             assaultSliderScript.GetComponent<SliderMenu>().k = 0;
             assaultSliderScript.GetComponent<SliderMenu>().ButtonClicked = true;
+            sniperSliderScript.GetComponent<SliderMenu>().k = 0;
+            sniperSliderScript.GetComponent<SliderMenu>().ButtonClicked = true;
 
 
             
@@ -845,7 +848,7 @@ public class MenuScript : MonoBehaviour
             anim.Play("GenericBackButtonAnimationLeft");
 
             MenuScript.isStoryMode = false;
-           
+            selectedScene = "missionselection";
         }
         else if (selectedScene == "nonconsumeablestore")
         {

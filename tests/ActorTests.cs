@@ -135,6 +135,11 @@ public class ActorTests : GameTest
 		Assert.Equal (1, Dead () + 3 - Left ());
 		Do ("wait 2.5");
 		Assert.Equal (2, Dead () + 3 - Left ());
+		// A dead enemy facing the last one left no longer shoots.
+		Do ("send GangEnemy1 EnemyDie", "send GangEnemy1 EnemyDie");
+		Find ("GangEnemy1").transform.LookAt (Engine.All ().First (g => g.tag == "Gang" && !g.GetComponent<TerroristAi> ().itSelfKill).transform.position);
+		Do ("wait 1.5");
+		Assert.Equal (2, Dead () + 3 - Left ());
 	}
 
 	[Fact]

@@ -68,6 +68,7 @@ public class LevelTests : GameTest
 		Assert.Contains ("ad: show interstitialOnPause", output.ToString ());
 		Do ("click Resume");
 		Assert.Equal (1, Time.timeScale);
+		Assert.False (Constants.gamePause);
 		Assert.Null (Find ("PauseDialogue"));
 		Do ("click MoreApps");
 		Assert.Contains ("OpenURL https://play.google.com/store/apps/dev", output.ToString ());

@@ -35,6 +35,9 @@ public class ShopTests : GameTest
 		Assert.Equal ("GenericAnimLeft -1", Anim ("AssaultSelectionBg"));
 		Assert.Equal ("GenericAnimCentretoLeft -1", Anim ("MissionSelectionBg"));
 		Assert.False (MenuScript.isStoryMode);
+		Assert.Equal ("missionselection", MenuScript.selectedScene);
+		Do ("wait 1", "click Sniper", "wait 0.1");
+		Assert.Equal (0, Find ("SniperStrip").transform.localPosition.x, 1);
 	}
 
 	[Fact]
@@ -93,6 +96,9 @@ public class ShopTests : GameTest
 		Assert.Equal (12, Constants.buyGemsAmount);
 		Assert.Null (Find ("GoldRow"));
 		Assert.NotNull (Find ("GemsRow"));
+		Do ("click StoreWeapon3");
+		Assert.NotNull (Find ("GoldRow"));
+		Assert.Null (Find ("GemsRow"));
 	}
 
 	[Fact]
