@@ -155,7 +155,9 @@ public static class LevelScenes
 		Obj ("TempCamera");
 		gc.camera1 = Obj ("Camera1", null, false);
 		gc.camera2 = Obj ("Camera2", null, false);
-		gc.carCamera = Obj ("CarCamera", null, false);
+		// The levels that start in the car (GameController.Start) hold their car camera on.
+		string scene = Application.loadedLevelName;
+		gc.carCamera = Obj ("CarCamera", null, scene == "Assault1" || scene == "Assault4" || scene == "Assault5" || scene == "Sniper4" || scene == "Sniper5");
 		Obj ("Crosshair(Clone)");
 
 		bool intro = Application.loadedLevelName == "Sniper1" || Application.loadedLevelName == "Sniper2";

@@ -107,10 +107,7 @@ public static class Game
 		text.AppendFormat (CultureInfo.InvariantCulture, "scene {0}  time {1:0.00}s  timeScale {2}", Engine.sceneName, Time.time, Time.timeScale);
 		if (GameObject.Find ("iTween Camera Fade") != null) text.AppendFormat (CultureInfo.InvariantCulture, "  camera fade {0:0.##}", iTween.cameraFade);
 		text.AppendLine ();
-		foreach (GameObject g in Engine.Active ()) {
-			string details = Details (g);
-			if (details.Length > 0 || g.transform.parent == null) text.AppendLine (Path (g) + details);
-		}
+		foreach (GameObject g in Engine.Active ()) text.AppendLine (Path (g) + Details (g));
 		foreach (string item in Engine.gui) text.AppendLine ("gui " + item);
 		return text.ToString ().TrimEnd ();
 	}
