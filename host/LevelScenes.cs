@@ -160,7 +160,7 @@ public static class LevelScenes
 		gc.carCamera = Obj ("CarCamera", null, scene == "Assault1" || scene == "Assault4" || scene == "Assault5" || scene == "Sniper4" || scene == "Sniper5");
 		Obj ("Crosshair(Clone)");
 
-		bool intro = Application.loadedLevelName == "Sniper1" || Application.loadedLevelName == "Sniper2";
+		bool intro = scene == "Sniper1" || scene == "Sniper2";
 		gc.FPS = Obj ("FPS", null, !intro);
 		GameObject player = Obj ("FPS Player", gc.FPS, true, "Player");
 		player.Add<Collider> ();
