@@ -42,7 +42,7 @@ public static class LevelScenes
 		}
 		if (level == 3) {
 			Soldiers (new Vector3 (0, 0, 30), new Vector3 (10, 0, 45), new Vector3 (-10, 0, 45), new Vector3 (20, 0, 60),
-				new Vector3 (-20, 0, 60), new Vector3 (30, 0, 75), new Vector3 (-30, 0, 75));
+				new Vector3 (-20, 0, 60));
 			Runner (new Vector3 (25, 0, 40), new Vector3 (25, 0, 10));
 			Helicopter (new Vector3 (0, 25, 90));
 		}
@@ -109,7 +109,7 @@ public static class LevelScenes
 		}
 		if (level == 4) {
 			Soldiers (new Vector3 (8, 0, 30), new Vector3 (-8, 0, 45), new Vector3 (8, 0, 60), new Vector3 (-8, 0, 75),
-				new Vector3 (8, 0, 90), new Vector3 (-8, 0, 105), new Vector3 (8, 0, 120));
+				new Vector3 (8, 0, 90), new Vector3 (-8, 0, 105));
 			Helicopter (new Vector3 (0, 25, 130));
 			CarTarget ("CarTarget", new Vector3 (0, 0, 150));
 		}

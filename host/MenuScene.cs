@@ -34,7 +34,7 @@ public static class MenuScene
 		sound.musicAS = musicAS;
 
 		menu.BG2 = Obj ("BG2", canvas);
-		menu.BG2animator = menu.BG2.Add<Animator> ();
+		menu.BG2.Add<Animator> ();
 
 		// Home screen.
 		GameObject home = menu.mainMenuBg = menu.MainmenuBG = Panel ("MainMenuBg", canvas);

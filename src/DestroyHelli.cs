@@ -16,12 +16,17 @@ public class DestroyHelli : MonoBehaviour {
 	}
 
     /// <summary>
-    /// Counts the helicopter as a kill but never checks for level completion, so a win is only
-    /// detected by a later soldier kill.
+    /// Counts the helicopter as a kill once, and completes the level when it is the last one.
     /// </summary>
     public void DestroyH()
     {
+        if (helliDestroy) return;
+        helliDestroy = true;
         Constants.killCounter++;
+        if (Constants.killCounter == Constants.totalNumberOfEnemies)
+        {
+            GameObject.Find("GameController").GetComponent<GameController>().GameComplete();
+        }
         transform.GetChild(1).gameObject.SetActive(true);
         transform.GetChild(2).gameObject.SetActive(true);
         Destroy(transform.gameObject, 3);

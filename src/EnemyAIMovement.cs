@@ -117,8 +117,8 @@ public class EnemyAIMovement : MonoBehaviour {
 
     public void EnemyKill()
     {
-        // Runs on every call, so killing the same soldier twice counts twice and can overshoot the
-        // total.
+        // A soldier already dead is not counted again.
+        if (enemyKill) return;
         Constants.killCounter++;
         enemyKill = true;
         GetComponent<hoMove>().Stop();

@@ -55,7 +55,7 @@ public class EnemyAi : MonoBehaviour
 	void Update () 
 	{		
 
-		layermask = ~layermask;
+		layermask = ~(1 << 26);
 
 		if ( GameObject.Find ("FPS Player") != null)
 		{
@@ -118,14 +118,14 @@ public class EnemyAi : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Each call removes one health point. At zero or below, the kill is counted, the death
+	/// Each call removes one health point. At zero or below, the kill is counted once, the death
 	/// animation plays, and the object is destroyed 2 s later.
 	/// </summary>
 	public void EnemyDie()
 	{
 
 		enemyHealth--;
-		if(enemyHealth <= 0)
+		if(enemyHealth <= 0 && !enemyKill)
 		{
 			Constants.enemyCounter++;
 			

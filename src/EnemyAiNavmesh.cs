@@ -102,8 +102,13 @@ public class EnemyAiNavmesh : MonoBehaviour
 	public void EnemyKill()
 	{
 		
-		// Unlike EnemyAi, this counts the kill without checking it against totalNumberOfEnemies.
+		// A runner already dead is not counted again; a last kill completes the level.
+		if(enemyKill) return;
 		Constants.killCounter++;
+		if(Constants.killCounter == Constants.totalNumberOfEnemies)
+		{
+			GameObject.Find("GameController").GetComponent<GameController>().GameComplete();
+		}
 		
 		enemyKill = true;
 		agent.Stop();

@@ -49,9 +49,9 @@ public class EnemyAttackToGang : MonoBehaviour {
 			{				
 				CancelInvoke();
 			}
-			// The int overload of Random.Range excludes its max. With 3 found it picks slot 1 or
-			// 2; with 1 found, Random.Range(1,1) returns 1.
-			int num = Random.Range(1,numberOfGangAround);
+			// The int overload of Random.Range excludes its max, so it runs to one past the last
+			// slot: with 3 found it picks slot 1, 2 or 3.
+			int num = Random.Range(1,numberOfGangAround + 1);
 			
 			if(numberOfGangAround != 0 && !GetComponent<EnemyAi>().enemyKill)
 			{

@@ -192,7 +192,9 @@ public class GameController : MonoBehaviour {
 	{
 
 		yield return new WaitForSeconds(t);
-        Time.timeScale = 0;
+        // A Resume during the wait has cleared the pause, so time is left running.
+        if (Constants.gamePause || Constants.gameFail || Constants.gameComplete)
+            Time.timeScale = 0;
 	}
 
 	void Update()

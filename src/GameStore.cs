@@ -143,12 +143,13 @@ public class GameStore : MonoBehaviour {
 	
 	/// <summary>
 	/// The one-second wait should cover the slide animation length; a longer clip would be cut off
-	/// when the object deactivates.
+	/// when the object deactivates. A panel switched back to within that second stays shown.
 	/// </summary>
 	IEnumerator waitForActiveFalse (GameObject obj) {
 		
 		yield return new WaitForSeconds(1f);
-		obj.SetActive(false);
+		if(obj != (sceneState == "cash" ? cashStore : sceneState == "gold" ? goldStore : gemsStore))
+			obj.SetActive(false);
 		
 	}
 	

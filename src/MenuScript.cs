@@ -76,6 +76,13 @@ public class MenuScript : MonoBehaviour
         for (int i = 0; i < nextButtonForStoryMode.Length; i++)
             nextButtonForStoryMode[i].SetActive(true);
        
+        // BG2animator is used without a null check in several handlers, so BG2 must be assigned
+        // for those calls to work; it is taken here, before PlayButtonPressed below needs it.
+        if(BG2 != null)
+        {
+            BG2animator = BG2.GetComponent<Animator>();
+        }
+
         // After a completed game the menu skips the home screen and goes straight to mission
         // selection.
         if(Constants.gameComplete)
@@ -86,14 +93,6 @@ public class MenuScript : MonoBehaviour
         else
         {
             mainMenuBg.SetActive(true);
-        }
-
-
-        // BG2animator is used without a null check in several handlers, so BG2 must be assigned
-        // for those calls to work.
-        if(BG2 != null)
-        {
-            BG2animator = BG2.GetComponent<Animator>();
         }
     }
 
@@ -683,9 +682,9 @@ public class MenuScript : MonoBehaviour
             MoPubAds.showAd(MoPubAds._interstitialOnStartId);
 
             anim = mainMenuBg.GetComponent<Animation>();
-            anim["GenericAnimCentretoLeft"].speed = -1;
-            anim["GenericAnimCentretoLeft"].time = anim["GenericAnimCentretoLeft"].length;
-            anim.Play("GenericAnimCentretoLeft");
+            anim["MainMenuSlideLeftAnimation"].speed = -1;
+            anim["MainMenuSlideLeftAnimation"].time = anim["MainMenuSlideLeftAnimation"].length;
+            anim.Play("MainMenuSlideLeftAnimation");
             BG2animator.SetBool("Fadein", false);
         }
 

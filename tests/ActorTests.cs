@@ -43,7 +43,9 @@ public class ActorTests : GameTest
 		Do ("send Soldier1 EnemyDie");
 		Assert.Equal (1, Constants.killCounter);
 		Assert.Equal ("Rifle_Death_01 1", Anim ("Soldier1"));
-		Do ("wait 2.1");
+		// A hit on the dying soldier counts nothing more.
+		Do ("send Soldier1 EnemyDie", "wait 2.1");
+		Assert.Equal (1, Constants.killCounter);
 		Assert.Null (Find ("Soldier1"));
 		for (int i = 2; i <= total; i++) Do ("send Soldier" + i + " EnemyDie", "send Soldier" + i + " EnemyDie");
 		Assert.Equal (total, Constants.killCounter);
@@ -83,6 +85,8 @@ public class ActorTests : GameTest
 	{
 		Play ("Assault2", 1);
 		for (int i = 1; i <= 5; i++) Do ("send Patrol" + i + " EnemyKill");
+		// A second hit on a dead patrol counts nothing.
+		Do ("send Patrol5 EnemyKill");
 		Assert.Equal ("5/6", TextOf ("KillCounter"));
 		Assert.False (Constants.gameComplete);
 		Do ("send Patrol6 EnemyKill");
@@ -222,6 +226,18 @@ public class ActorTests : GameTest
 		Assert.NotNull (Find ("Helicopter"));
 		Do ("wait 0.2");
 		Assert.Null (Find ("Helicopter"));
+	}
+
+	[Theory]
+	[InlineData ("Helicopter", "DestroyH", "Runner", "EnemyKill")]
+	[InlineData ("Runner", "EnemyKill", "Helicopter", "DestroyH")]
+	public void TheLastEnemyCountsOnceAndCompletesTheLevel (string last, string message, string other, string otherMessage)
+	{
+		Play ("Sniper3", 7);
+		for (int i = 1; i <= 5; i++) Do ("send Soldier" + i + " EnemyDie", "send Soldier" + i + " EnemyDie");
+		Do ("send " + other + " " + otherMessage, "send " + last + " " + message, "send " + last + " " + message);
+		Assert.Equal (7, Constants.killCounter);
+		Assert.True (Constants.gameComplete);
 	}
 
 	[Fact]

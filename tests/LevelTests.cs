@@ -70,6 +70,9 @@ public class LevelTests : GameTest
 		Assert.Equal (1, Time.timeScale);
 		Assert.False (Constants.gamePause);
 		Assert.Null (Find ("PauseDialogue"));
+		// A quick Resume leaves time running.
+		Do ("click PauseButton", "wait 0.5", "click Resume", "wait 1");
+		Assert.Equal (1, Time.timeScale);
 		Do ("click MoreApps");
 		Assert.Contains ("OpenURL https://play.google.com/store/apps/dev", output.ToString ());
 		int loads = Engine.loadCount;

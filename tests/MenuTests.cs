@@ -33,6 +33,7 @@ public class MenuTests : GameTest
 		Do ("load MainMenu", "wait 0.3");
 		Assert.Equal ("missionselection", MenuScript.selectedScene);
 		Assert.Equal ("GenericAnimLeft 1", Anim ("MissionSelectionBg"));
+		Assert.True (Get<Animator> ("BG2").bools ["Fadein"]);
 	}
 
 	[Fact]
@@ -67,7 +68,7 @@ public class MenuTests : GameTest
 	}
 
 	[Theory]
-	[InlineData ("", "MainMenuBg", "MainMenuSlideLeftAnimation 1", "GenericAnimCentretoLeft -1")]
+	[InlineData ("", "MainMenuBg", "MainMenuSlideLeftAnimation 1", "MainMenuSlideLeftAnimation -1")]
 	[InlineData ("Setting", "SettingBg", "GenericAnimCentretoLeft 1", "GenericAnimCentretoLeft -1")]
 	[InlineData ("Play", "MissionSelectionBg", "GenericAnimCentretoLeft 1", "GenericAnimCentretoLeft -1")]
 	[InlineData ("Sniper", "SniperSelectionBg", "GenericAnimCentretoLeft 1", "GenericAnimCentretoLeft -1")]
@@ -101,6 +102,10 @@ public class MenuTests : GameTest
 		Do ("click Gems", "wait 1.1");
 		Assert.Null (Find ("GoldStore"));
 		Assert.NotNull (Find ("GemsStore"));
+		// A tab switched back to within the second stays shown.
+		Do ("click Cash", "wait 0.5", "click Gems", "wait 1.1");
+		Assert.NotNull (Find ("GemsStore"));
+		Assert.Null (Find ("CashStore"));
 	}
 
 	[Theory]
