@@ -458,7 +458,7 @@ public class AssaultSelection : MonoBehaviour
 		// Resets speed to forward because the closing paths leave it at -1.
 		anim ["BuyPopupAnim"].speed =  1;
 		anim.Play ("BuyPopupAnim");
-		cashText.text = string.Empty + cash;
+		cashText.text = cash.ToString();
 		Constants.buyCashAmount = cash;
 
 		// A price of 0 means the rifle cannot be bought with this currency, so its row is hidden.
@@ -474,7 +474,7 @@ public class AssaultSelection : MonoBehaviour
 	public void buyWeaponsGold (int gold)
 	{
 		goldText.gameObject.transform.parent.transform.gameObject.transform.parent.transform.gameObject.SetActive (true);
-		goldText.text = string.Empty + gold;
+		goldText.text = gold.ToString();
 		Constants.buyGoldAmount = gold;
 
 		if (gold == 0) {
@@ -485,7 +485,7 @@ public class AssaultSelection : MonoBehaviour
 	public void buyWeaponsGems (int gems)
 	{
 		gemsText.gameObject.transform.parent.transform.gameObject.transform.parent.transform.gameObject.SetActive (true);
-		gemsText.text = string.Empty + gems;
+		gemsText.text = gems.ToString();
 		Constants.buyGemsAmount = gems;
 
 		if (gems == 0) {

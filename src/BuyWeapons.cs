@@ -44,7 +44,7 @@ public class BuyWeapons : MonoBehaviour
 		}
 		// Plays the popup's default clip; only the cash call opens the popup.
 		buyTextPopup.GetComponent<Animation>().Play ();
-		cashText.text = string.Empty + cash;
+		cashText.text = cash.ToString();
 		Constants.buyCashAmount = cash;
 
 
@@ -61,7 +61,7 @@ public class BuyWeapons : MonoBehaviour
 		if (gold == 0) {
 			goldText.gameObject.transform.parent.transform.gameObject.SetActive (false);
 		}
-		goldText.text = string.Empty + gold;
+		goldText.text = gold.ToString();
 		Constants.buyGoldAmount = gold;
 	}
 
@@ -76,7 +76,7 @@ public class BuyWeapons : MonoBehaviour
 		if (gems == 0) {
 			gemsText.gameObject.transform.parent.transform.gameObject.SetActive (false);
 		}
-		gemsText.text = string.Empty + gems;
+		gemsText.text = gems.ToString();
 		Constants.buyGemsAmount = gems;
 	}
 }

@@ -188,9 +188,9 @@ public class MenuScript : MonoBehaviour
         {
             // PlayerPrefs.GetInt returns 0 for a key that was never saved, so a new player sees 0
             // in each counter.
-            totalCashText.text = string.Empty + PlayerPrefs.GetInt(Constants.totalCash);
-            totalCoinsText.text = string.Empty + PlayerPrefs.GetInt(Constants.totalCoins);
-            totalGemsText.text = string.Empty + PlayerPrefs.GetInt(Constants.totalGems);
+            totalCashText.text = PlayerPrefs.GetInt(Constants.totalCash).ToString();
+            totalCoinsText.text = PlayerPrefs.GetInt(Constants.totalCoins).ToString();
+            totalGemsText.text = PlayerPrefs.GetInt(Constants.totalGems).ToString();
         }
 
         // On Android the back key reports as KeyCode.Escape. Each press replays the slide-in of

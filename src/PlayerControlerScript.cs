@@ -1,8 +1,6 @@
-using System;
 using UnityEngine;
 using System.Collections;
 using UnityEngine.UI;
-using Object = UnityEngine.Object;
 
 /// <summary>
 /// Bridges on-screen UI buttons to the FPS player's InputControl flags and keeps the zoom slider in

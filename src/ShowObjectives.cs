@@ -126,7 +126,7 @@ public class ShowObjectives : MonoBehaviour
             yield return new WaitForSeconds(0.13f);
             // i starts at 0 and advances once per pass, in step with j, so each pass appends the
             // next character of the objective.
-            test1 = string.Empty + Constants.objectiveText[i].ToString();
+            test1 = Constants.objectiveText[i].ToString();
             i++;
             objectiveText.text = objectiveText.text + test1;
             // A missing preference reads as 0, so letters stay silent until the sound setting has

@@ -420,7 +420,7 @@ public class SniperSelection : MonoBehaviour
 		anim = buyTextPopup.GetComponent<Animation>();
 		anim["BuyPopupAnim"].speed = 1;
 		anim.Play("BuyPopupAnim");
-		cashText.text = string.Empty + cash;
+		cashText.text = cash.ToString();
 		// Kept as the cash price that BuySniperGun checks against totalCash.
 		Constants.buyCashAmount = cash;
 	}
@@ -435,7 +435,7 @@ public class SniperSelection : MonoBehaviour
 		if (gold == 0)
 			goldText.gameObject.transform.parent.transform.gameObject.transform.parent.transform.gameObject.SetActive (false);
 
-		goldText.text = string.Empty + gold;
+		goldText.text = gold.ToString();
 		Constants.buyGoldAmount = gold;
 	}
 
@@ -449,7 +449,7 @@ public class SniperSelection : MonoBehaviour
 		if (gems == 0)
 			gemsText.gameObject.transform.parent.transform.gameObject.transform.parent.transform.gameObject.SetActive (false);
 
-		gemsText.text = string.Empty + gems;
+		gemsText.text = gems.ToString();
 		Constants.buyGemsAmount = gems;
 	}
 
