@@ -55,9 +55,9 @@ public class AssaultSelection : MonoBehaviour
 	/// Constants.language is 0; for other languages the selection is stored but the texts stay as
 	/// they were.
 	/// </summary>
-	public void SelectSniper (int gunName)
+	public void SelectSniper (int gunNumber)
 	{
-		Constants.selectedRifle = gunName;
+		Constants.selectedRifle = gunNumber;
 		Debug.Log (Constants.selectedRifle);
 		if (Constants.language == 0) {
 			// Reset every label first so only one button reads SELECTED at a time.
@@ -67,20 +67,20 @@ public class AssaultSelection : MonoBehaviour
 
 			// Ids outside 5 to 9 leave every label as SELECT while still being stored as the
 			// selection.
-			if (gunName == 7) {
+			if (gunNumber == 7) {
 				selectionText [2].text = "SELECTED";
 			}
-			if (gunName == 9) {
+			if (gunNumber == 9) {
 				selectionText [4].text = "SELECTED";
 			}
 
-			if (gunName == 5) {
+			if (gunNumber == 5) {
 				selectionText [0].text = "SELECTED";
 			}
-			if (gunName == 6) {
+			if (gunNumber == 6) {
 				selectionText [1].text = "SELECTED";
 			}
-			if (gunName == 8) {
+			if (gunNumber == 8) {
 				selectionText [3].text = "SELECTED";
 			}
 		}

@@ -25,8 +25,8 @@ public class EnemyAiNavmesh : MonoBehaviour
 	public string enemyState;
 	public NavMeshAgent agent;
 	
-	private bool once = false;
-	private bool once1 = false;
+	private bool gazeStarted = false;
+	private bool runReady = false;
 	
 	public GameObject[] destination;
 	private int random;
@@ -50,7 +50,7 @@ public class EnemyAiNavmesh : MonoBehaviour
 	IEnumerator waitForRun()
 	{
 		yield return new WaitForSeconds(4);
-		once1 = true;
+		runReady = true;
 	}
 	
 
@@ -74,11 +74,11 @@ public class EnemyAiNavmesh : MonoBehaviour
 				Constants.gameFail = true;
 				
 			}
-			if(Constants.startFiring && !once)
+			if(Constants.startFiring && !gazeStarted)
 			{
 
 				StartCoroutine(waitForRun());
-				once = true;
+				gazeStarted = true;
 				GetComponent<Animation>().Stop();
 				GetComponent<Animation>().Play(gazingAroundAnim.name);
 				// The int overload of Random.Range excludes its max, so the result is always a
@@ -86,12 +86,12 @@ public class EnemyAiNavmesh : MonoBehaviour
 				random = Random.Range(0,destination.Length);
 				
 			}
-			// once1 is set by waitForRun 4 s after the first startFiring frame and cleared at
+			// runReady is set by waitForRun 4 s after the first startFiring frame and cleared at
 			// once, so SetDestination is issued once.
-			if(Constants.startFiring && once1)
+			if(Constants.startFiring && runReady)
 			{
 	
-				once1 = false;
+				runReady = false;
 				GetComponent<Animation>().Play (runAnim.name);
 				agent.SetDestination(destination[random].transform.position);
 			}

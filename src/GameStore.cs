@@ -193,32 +193,32 @@ public class GameStore : MonoBehaviour {
 	/// Same pattern as buyCash: 40 gems give 1000 coins, 4100 gems give 90000, and other amounts
 	/// are deducted without a grant.
 	/// </summary>
-	public void buyGold(int topaz)
+	public void buyGold(int gems)
 	{
-		if(topaz <= PlayerPrefs.GetInt(Constants.totalGems))
+		if(gems <= PlayerPrefs.GetInt(Constants.totalGems))
 		{
-			if(topaz == 40)
+			if(gems == 40)
 			{
 				PlayerPrefs.SetInt(Constants.totalCoins, PlayerPrefs.GetInt(Constants.totalCoins) + 1000);
 			}
-			if(topaz == 250)
+			if(gems == 250)
 			{
 				PlayerPrefs.SetInt(Constants.totalCoins, PlayerPrefs.GetInt(Constants.totalCoins) + 5000);
 			}
-			if(topaz == 550)
+			if(gems == 550)
 			{
 				PlayerPrefs.SetInt(Constants.totalCoins, PlayerPrefs.GetInt(Constants.totalCoins) + 13000);
 			}
-			if(topaz == 1300)
+			if(gems == 1300)
 			{
 				PlayerPrefs.SetInt(Constants.totalCoins, PlayerPrefs.GetInt(Constants.totalCoins) + 30000);
 			}
-			if(topaz == 4100)
+			if(gems == 4100)
 			{
 				PlayerPrefs.SetInt(Constants.totalCoins, PlayerPrefs.GetInt(Constants.totalCoins) +90000);
 			}
 			
-			PlayerPrefs.SetInt(Constants.totalGems, PlayerPrefs.GetInt(Constants.totalGems) - topaz);
+			PlayerPrefs.SetInt(Constants.totalGems, PlayerPrefs.GetInt(Constants.totalGems) - gems);
 		}
 				
 	}

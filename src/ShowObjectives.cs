@@ -8,7 +8,7 @@ public class ShowObjectives : MonoBehaviour
     public GameObject carControls;
     public Text objectiveText;
     private int i = 0;
-    private string test1;
+    private string letter;
     public AudioClip LetterSound;
     public GameObject tempCam;
     public GameObject crossHair;
@@ -126,9 +126,9 @@ public class ShowObjectives : MonoBehaviour
             yield return new WaitForSeconds(0.13f);
             // i starts at 0 and advances once per pass, in step with j, so each pass appends the
             // next character of the objective.
-            test1 = Constants.objectiveText[i].ToString();
+            letter = Constants.objectiveText[i].ToString();
             i++;
-            objectiveText.text = objectiveText.text + test1;
+            objectiveText.text = objectiveText.text + letter;
             // A missing preference reads as 0, so letters stay silent until the sound setting has
             // been stored as 1.
             if (PlayerPrefs.GetInt(Constants.soundOn) == 1)

@@ -52,28 +52,28 @@ public class SniperSelection : MonoBehaviour
 	/// only the stored index changes. Index values 0 to 4 line up with selectionText entries of the
 	/// same index.
 	/// </summary>
-	public void SelectSniper (int gunName)
+	public void SelectSniper (int gunNumber)
 	{
-		Constants.selectedSniper = gunName;
+		Constants.selectedSniper = gunNumber;
 		Debug.Log (Constants.selectedSniper);
 		if (Constants.language == 0) {
 			for (int i = 0; i < selectionText.Length; i++) {
 				selectionText [i].text = "SELECT";
 			}
 
-			if (gunName == 2) {
+			if (gunNumber == 2) {
 				selectionText [2].text = "SELECTED";
 			}
-			if (gunName == 4) {
+			if (gunNumber == 4) {
 				selectionText [4].text = "SELECTED";
 			}
-			if (gunName == 0) {
+			if (gunNumber == 0) {
 				selectionText [0].text = "SELECTED";
 			}
-			if (gunName == 1) {
+			if (gunNumber == 1) {
 				selectionText [1].text = "SELECTED";
 			}
-			if (gunName == 3) {
+			if (gunNumber == 3) {
 				selectionText [3].text = "SELECTED";
 			}
 		}
